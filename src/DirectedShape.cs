@@ -1,0 +1,7 @@
+namespace Vectrix.VxLib
+{
+    public class DirectedShape : Shape
+    {
+
+    }
+}
