@@ -8,6 +8,7 @@ namespace Vectrix.VxLib {
 	/// </summary>
 	public abstract class Mathf {
 		public const float PI = (float)Math.PI;
+		public const float HALF_PI = PI / 2f;
 		public const float E = (float)Math.E;
 
 		public const float TO_DEGREES = 180f / Mathf.PI;

@@ -27,7 +27,11 @@ namespace Vectrix.VxLib
         }
 
         public Matrix(Matrix m)
+            : this(m.Rows, m.Cols)
         {
+            for (int r = 0; r < i; r++)
+                for (int c = 0; c < j; c++)
+                    mx[r, c] = m[r, c];
         }
 
         public virtual float this[int i, int j]

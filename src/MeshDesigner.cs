@@ -269,7 +269,7 @@ namespace Vectrix.VxLib {
 				}
 				if(targetShape is SplineShape){
 					QuadShape qs = new QuadShape(((SplineShape)targetShape).ControlMesh);
-					qs.TesselateType = TriangulateType.LINE_MESH;
+					qs.TesselateType = MeshShape.TriangulateType.LINE_MESH;
 					qs.attr["color"] = ARGB.fromColor(Color.White);
 					this.addShape(qs);
 				}
