@@ -12,9 +12,11 @@ namespace Vectrix.VxLib {
 
 		// constructor
 		public Hello3dWorld(System.Drawing.Bitmap tex) : base("Hello 3D World", "Sam Example", new Camera(new Pointf4d(100, 100, 500), Pointf4d.ORIGO()), SceneTheme.SceneThemeType.DARK) {
-			// The clone is converted to 24-bit RGB, so the alpha channel is dropped and the
-			// caller's bitmap stays independent.
-			this.tex = tex.Clone(new System.Drawing.Rectangle(0, 0, tex.Width, tex.Height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			// The copy is drawn onto a new 24-bit RGB bitmap, so the alpha channel is dropped and
+			// the caller's bitmap stays independent.
+			this.tex = new System.Drawing.Bitmap(tex.Width, tex.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(this.tex))
+				g.DrawImage(tex, 0, 0, tex.Width, tex.Height);
 			resetScene();
 		}
 
