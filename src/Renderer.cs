@@ -151,9 +151,9 @@ namespace Vectrix.VxLib
             vertexList.ForEach(vert => vert.applyTransform(pcv).perspectiveDivide());
             
             triangleList.ForEach(t => { 
-                // Triangles for which facing returns true against BACK are skipped; only the
-                // others are drawn.
-                if(!facing(t)) 
+                // With backCulling on, triangles for which facing returns true against BACK are
+                // skipped; only the others are drawn.
+                if(!(backCulling && facing(t))) 
                 drawTriangle(t, attr);
             });
 

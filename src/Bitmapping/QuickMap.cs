@@ -142,14 +142,14 @@ namespace Vectrix.VxLib.Bitmapping
                 end = (int)x2 + step;
                 for (i = (int)x1; i != end; i += step)
                 {
-                    setPixelU(i, (int)(curY += slope), ARGB.blend(col1, col2, t += dist));
+                    setPixelInside(i, curY += slope, ARGB.blend(col1, col2, t += dist));
                 }
 
             }
             else //major axis is y
             {
                 // For steep or degenerate lines ady can be 0 when adx is 0 as well. The division
-                // then gives NaN, and the pixel coordinate comes from truncating NaN.
+                // then gives NaN, and setPixelInside skips that pixel.
                 slope = adx / ady * Mathf.Sign((float)(dx));
                 curY = x1 - slope;
                 dist = 1f/ady;
@@ -159,11 +159,19 @@ namespace Vectrix.VxLib.Bitmapping
                 end = (int)y2 + step;
                 for (i = (int)y1; i != end; i += step)
                 {
-                    setPixelU((int)(curY += slope), i, ARGB.blend(col1, col2, t += dist));
+                    setPixelInside(curY += slope, i, ARGB.blend(col1, col2, t += dist));
                 }
                 
             }
             
+        }
+
+        // Writes the pixel only when it lies inside the bitmap. The bounds are tested on the
+        // floats, so a NaN coordinate is skipped before it is truncated.
+        private void setPixelInside(float x, float y, uint col)
+        {
+            if (x >= 0 && x < bmp.Width && y >= 0 && y < bmp.Height)
+                setPixelU((int)x, (int)y, col);
         }
 
         public void drawLineU(float x1, float y1, float x2, float y2, uint col)
