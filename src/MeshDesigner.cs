@@ -98,21 +98,20 @@ namespace Vectrix.VxLib {
 				case SelectType.VERTEX:
 					vBuff = TargetShape.CoreVertices;
 					i = vBuff.IndexOf(hIv) - steps;
-					// The highlight wraps around backward. One added Count only corrects a step of
-					// up to Count; a larger step gives a negative index.
-					hIv = vBuff[i < 0 ? vBuff.Count + i : i % vBuff.Count];
+					// The highlight wraps around backward, all the way round for a step of any size.
+					hIv = vBuff[(i % vBuff.Count + vBuff.Count) % vBuff.Count];
 					break;
 
 				case SelectType.FACE:
 					tBuff = TargetShape.Triangles;
 					i = tBuff.IndexOf(hIt) - steps;
-					hIt = tBuff[i < 0 ? tBuff.Count + i : i % tBuff.Count];
+					hIt = tBuff[(i % tBuff.Count + tBuff.Count) % tBuff.Count];
 					break;
 
 				case SelectType.VERTEX_FAMILY:
 					vBuff = TargetShape.CoreVertices;
 					i = vBuff.IndexOf(hIv) - steps;
-					hIv = vBuff[i < 0 ? vBuff.Count + i : i % vBuff.Count];
+					hIv = vBuff[(i % vBuff.Count + vBuff.Count) % vBuff.Count];
 					break;
 			}
 		}
