@@ -2126,6 +2126,7 @@ namespace Vectrix
 			// 
 			this.menuItem16.Index = 0;
 			this.menuItem16.Text = "Clear all items";
+			this.menuItem16.Click += new System.EventHandler(this.btnClear_Click);
 			// 
 			// menuItem2
 			// 
@@ -2161,21 +2162,25 @@ namespace Vectrix
 			// 
 			this.menuItem14.Index = 0;
 			this.menuItem14.Text = "Focus";
+			this.menuItem14.Click += new System.EventHandler(this.btnFocus_Click);
 			// 
 			// menuItem20
 			// 
 			this.menuItem20.Index = 1;
 			this.menuItem20.Text = "Clone";
+			this.menuItem20.Click += new System.EventHandler(this.btnCopyRec_Click);
 			// 
 			// menuItem21
 			// 
 			this.menuItem21.Index = 2;
 			this.menuItem21.Text = "Cut";
+			this.menuItem21.Click += new System.EventHandler(this.btnCut_Click);
 			// 
 			// menuItem22
 			// 
 			this.menuItem22.Index = 3;
 			this.menuItem22.Text = "Delete";
+			this.menuItem22.Click += new System.EventHandler(this.btnDelete_Click);
 			// 
 			// menuItem1
 			// 
@@ -3362,22 +3367,22 @@ namespace Vectrix
 
 		private void mnuBFC_Click(object sender, System.EventArgs e)
 		{
-			this.renderer.backCulling = mnuBFC.Checked;
 			this.mnuBFC.Checked = !mnuBFC.Checked;
+			this.renderer.backCulling = mnuBFC.Checked;
 			render();
 		}
 
 		private void mnuClipping_Click(object sender, System.EventArgs e)
 		{
-			this.renderer.screenClipping = mnuClipping.Checked;
 			this.mnuClipping.Checked = !mnuClipping.Checked;
+			this.renderer.screenClipping = mnuClipping.Checked;
 			render();
 		}
 		
 		private void mnuAxis_Click(object sender, System.EventArgs e)
 		{
-			scene.DisplayAxisSet = this.mnuAxis.Checked;
 			mnuAxis.Checked = !mnuAxis.Checked;
+			scene.DisplayAxisSet = this.mnuAxis.Checked;
 			render();
 		}
 
