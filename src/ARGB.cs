@@ -163,9 +163,9 @@ namespace Vectrix.VxLib
 
         private static byte blendComponent(byte fromByte, byte toByte, float factor)
         {
-            // The signed difference is scaled, cast to byte, then wrapped back into a byte: from
-            // 200, to 100, factor 0.5 gives 200 + (byte)(-50) = 200 + 206, which truncates to 150.
-            return (byte)(fromByte + (byte)(factor * (toByte - fromByte)));
+            // The signed difference is scaled and added as an int, which is the same on every
+            // processor: from 200, to 100, factor 0.5 gives 200 + (-50) = 150.
+            return (byte)(fromByte + (int)(factor * (toByte - fromByte)));
         }
 
         /** Convert color to regular bi-color gray, Alpha conserved */
