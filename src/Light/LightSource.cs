@@ -109,11 +109,14 @@ namespace Vectrix.VxLib.Light {
             return ls;
         }
 
+        /// <summary>
+        /// Intensity blends from the unlit colour toward the lit one, as the other lights do.
+        /// </summary>
         uint ILight.illuminate(uint col, Vectorf4d normal, Pointf4d point) {
-            col = ((ILight)AmbientComp).illuminate(col, normal, point);
-            col = ((ILight)DiffuseComp).illuminate(col, normal, point);
-            col = ((ILight)SpecularComp).illuminate(col, normal, point);
-            return col;
+            uint lit = ((ILight)AmbientComp).illuminate(col, normal, point);
+            lit = ((ILight)DiffuseComp).illuminate(lit, normal, point);
+            lit = ((ILight)SpecularComp).illuminate(lit, normal, point);
+            return ARGB.blend(col, lit, Intensity);
         }
 
 
