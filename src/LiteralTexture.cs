@@ -30,7 +30,7 @@ namespace Vectrix.VxLib {
 			int totalW = Text.Length * letterW;
 			int totalH = litMapBmp.Height;
 
-			System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(totalW, totalH);
+			System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(totalW, totalH, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp);
 			int highlightPoint; int highlightRef;
 			System.Drawing.RectangleF highlightShape;
