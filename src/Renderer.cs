@@ -89,10 +89,13 @@ namespace Vectrix.VxLib
 
         public override Bitmap renderScene(Scene scene)
         {
-            // Clear goes through GDI+, so it has to come before lockBits.
-            qBmp.Graphics.Clear(scene.theme.backgroundColorC); //clear the Bitmap. 
-
             qBmp.lockBits();
+
+            // The Bitmap is cleared through the locked bits: libgdiplus skips a GDI+ clear to black
+            // once the bits have been written, which left every earlier frame on screen.
+            for (int x = 0; x < SCREEN_WIDTH; x++)
+                for (int y = 0; y < SCREEN_HEIGHT; y++)
+                    qBmp.setPixelU(x, y, scene.theme.backgroundColor);
 
             Shape root = scene.RendererRoot;
 
