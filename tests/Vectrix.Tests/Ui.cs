@@ -62,11 +62,16 @@ namespace Vectrix.Tests
         /// </summary>
         public static int Count(Image img, Color col)
         {
+            return Count(img, c => c.ToArgb() == col.ToArgb());
+        }
+
+        public static int Count(Image img, Func<Color, bool> match)
+        {
             var bmp = new Bitmap(img);
             int n = 0;
             for (int x = 0; x < bmp.Width; x++)
                 for (int y = 0; y < bmp.Height; y++)
-                    if (bmp.GetPixel(x, y).ToArgb() == col.ToArgb())
+                    if (match(bmp.GetPixel(x, y)))
                         n++;
             return n;
         }
