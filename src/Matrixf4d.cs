@@ -59,7 +59,7 @@ namespace Vectrix.VxLib
         /// <summary>
         /// Right-handed turn of rad radians about the axis through the origin.
         /// </summary>
-        public static Matrixf4d rotation(float rad, Vectorf4d axis)
+        private static Matrixf4d rotation(float rad, Vectorf4d axis)
         {
             Vectorf4d n = axis.getNormalize();
             float c = Mathf.Cos(rad), s = Mathf.Sin(rad), t = 1 - c;
