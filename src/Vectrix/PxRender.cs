@@ -370,7 +370,7 @@ namespace Vectrix {
 		private void btnRec_Click(object sender, System.EventArgs e) {
 			// 48 frames of PI / 24 each add up to 2 * PI, one full turn about the up axis.
 			int fc = 48;
-			string savedir = @"C:\Download\Vectrix2005\Vectrix\bin\Debug\";
+			string savedir = Application.StartupPath;
 			string frmname;
 
 			Bitmap bmp = (Bitmap)mainBmp.Clone();
@@ -387,7 +387,7 @@ namespace Vectrix {
 				mainBmp = BmpEditor.blur(mainBmp);
 				// Saves the displayed image, which includes the overlay text and logo drawn by
 				// draw.
-				picFrame.Image.Save(savedir + frmname + ".jpg",
+				picFrame.Image.Save(System.IO.Path.Combine(savedir, frmname + ".jpg"),
 					System.Drawing.Imaging.ImageFormat.Jpeg);
 			}
 		}

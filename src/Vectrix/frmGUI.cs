@@ -3068,6 +3068,9 @@ namespace Vectrix
 				newShape.attr["color"] = ARGB.fromColor(Color.FromName(this.ddNewColor.Text));
 			}
 			catch {}
+			// An empty box keeps the label the shape's constructor gave it.
+			if (this.txtNewLbl.Text != "")
+				newShape.attrNoInherit["label"] = this.txtNewLbl.Text;
 
 			// A new item always becomes a child of the current selection, which may be the client
 			// root.

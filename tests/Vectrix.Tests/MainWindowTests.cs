@@ -41,8 +41,9 @@ namespace Vectrix.Tests
             Application.DoEvents();
         }
 
-        Shape Add(int tab, string color, bool rigid = false)
+        Shape Add(int tab, string color, bool rigid = false, string label = "")
         {
+            Ui.Get<TextBox>(gui, "txtNewLbl").Text = label;
             Ui.Get<TabControl>(gui, "tabNew").SelectedIndex = tab;
             Ui.Get<NumericUpDown>(gui, "numXres").Value = 8;
             Ui.Get<NumericUpDown>(gui, "numYres").Value = 8;
@@ -53,23 +54,24 @@ namespace Vectrix.Tests
         }
 
         [Theory]
-        [InlineData(0, false, typeof(QuadShape))]
-        [InlineData(1, false, typeof(CubeShape))]
-        [InlineData(2, false, typeof(SphereShape))]
-        [InlineData(3, false, typeof(ConeShape))]
-        [InlineData(3, true, typeof(RigidConeShape))]
-        [InlineData(4, false, typeof(CylinderShape))]
-        [InlineData(4, true, typeof(RigidCylinderShape))]
-        public void AddItemMakesAChildOfTheSelectionAndDrawsIt(int tab, bool rigid, Type type)
+        [InlineData(0, false, typeof(QuadShape), "", "Quad")]
+        [InlineData(1, false, typeof(CubeShape), "", "Cube")]
+        [InlineData(2, false, typeof(SphereShape), "", "Sphere")]
+        [InlineData(3, false, typeof(ConeShape), "", "Cone")]
+        [InlineData(3, true, typeof(RigidConeShape), "Tower", "Tower")]
+        [InlineData(4, false, typeof(CylinderShape), "", "Cylinder")]
+        [InlineData(4, true, typeof(RigidCylinderShape), "", "Rigid cylinder")]
+        public void AddItemMakesAChildOfTheSelectionAndDrawsIt(int tab, bool rigid, Type type, string label, string shown)
         {
             Select(quad);
-            var shape = Add(tab, "Red", rigid);
+            var shape = Add(tab, "Red", rigid, label);
 
             Assert.IsType(type, shape);
             Assert.Same(quad, shape.parentShape);
             Assert.Same(shape, scene.SelectedShape);
             Assert.Equal(ARGB.fromColor(Color.Red), (uint)shape.attr["color"]);
             Assert.Same(shape, Ui.Get<TreeView>(gui, "treeItems").SelectedNode.Tag);
+            Assert.Equal(shown, Ui.Get<TreeView>(gui, "treeItems").SelectedNode.Text);
             Assert.True(Ui.Count(Frame, Color.Red) > 100);
         }
 

@@ -161,9 +161,10 @@ namespace Vectrix.Tests
             var root = Ui.Get<Hello3dWorld>(gui, "scene").ClientRoot;
             Ui.Get<TextBox>(px, "txtRecLbl").Text = "vxtest";
             Ui.Click(px, "btnRec");
-            var frames = Enumerable.Range(0, 48).Select(i => @"C:\Download\Vectrix2005\Vectrix\bin\Debug\vxtest" + i + ".jpg").ToList();
+            var frames = Enumerable.Range(0, 48).Select(i => Path.Combine(Application.StartupPath, "vxtest" + i + ".jpg")).ToList();
             try
             {
+                Assert.DoesNotContain(Directory.GetFiles(".", "*vxtest*"), f => Path.GetFileName(f).Contains("\\"));
                 Assert.All(frames, f => Assert.True(File.Exists(f), f));
                 using (var last = new Bitmap(frames[47]))
                     Assert.Equal(new Size(640, 480), last.Size);
