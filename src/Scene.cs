@@ -110,9 +110,9 @@ namespace Vectrix.VxLib {
 
 		public void clearScene() {
 			clientRoot.Clear();
-			// The selector and mesh designer still point at the old target here, since the field
-			// is written directly rather than through SelectedShape.
-			selectedShape = rendererRoot;
+			// Going through SelectedShape moves the selector off the removed shapes too; the mesh
+			// designer keeps its old target.
+			SelectedShape = rendererRoot;
 		}
 
 		public int vertexCount() {

@@ -2561,6 +2561,8 @@ namespace Vectrix
 		{
 			this.tmrAnimate.Enabled = false;
 			this.scene.clearScene();
+			// The selection moves to the root, which loadTree then selects in the tree.
+			this.selectedItem = scene.ClientRoot;
 			this.loadTree();
 		}
 

@@ -283,6 +283,14 @@ namespace Vectrix.Tests
             Ui.Click(gui, "btnClear");
             Assert.Empty(scene.ClientRoot);
             Assert.Empty(Ui.Get<TreeView>(gui, "treeItems").Nodes[0].Nodes);
+
+            // The selection went with the items, so the next one is added to the root.
+            Assert.Same(scene.ClientRoot, Add(1, "Red").parentShape);
+            Assert.Single(Ui.Get<TreeView>(gui, "treeItems").Nodes[0].Nodes);
+
+            // The scene's own clear moves the selector off the removed item too.
+            scene.clearScene();
+            Assert.Same(scene.RendererRoot, scene.RendererRoot.OfType<SelectorShape>().Single().TargetShape);
         }
 
         [Fact]
