@@ -206,8 +206,10 @@ namespace Vectrix
         private void actionZoom(Shape shape, MouseEventArgs args)
         {
             // Zoom is the ratio of the new Y to the previous Y, so moving down by 10 pixels from
-            // y=100 scales the distance by 1.1. A previous Y of 0 divides by zero.
-            cam.zoom((float)args.Y / dy);
+            // y=100 scales the distance by 1.1. On or above the top row there is no ratio, so the
+            // step is skipped.
+            if (dy > 0 && args.Y > 0)
+                cam.zoom((float)args.Y / dy);
         }
 
         /// <summary>
@@ -243,8 +245,9 @@ namespace Vectrix
         private void actionScaleXZ(Shape shape, MouseEventArgs args)
         {
             // Scaling is a ratio of positions, not of steps, so the same drag has a stronger
-            // effect near the window's top-left corner. A previous X or Y of 0 divides by zero.
-            if (shape != null)
+            // effect near the window's top-left corner. On or beyond the left or top edge there
+            // is no ratio, so the step is skipped.
+            if (shape != null && dx > 0 && dy > 0 && args.X > 0 && args.Y > 0)
                 shape.Transform.scale(args.X / (float)dx, 1, args.Y / (float)dy);
         }
 
@@ -256,8 +259,8 @@ namespace Vectrix
         private void actionScaleY(Shape shape, MouseEventArgs args)
         {
             // The ratio is inverted against the XZ case: moving up from y=100 to y=50 doubles the
-            // height.
-            if (shape != null)
+            // height. On or above the top row the step is skipped.
+            if (shape != null && dy > 0 && args.Y > 0)
                 shape.Transform.scale(1, dy / (float)args.Y, 1);
         }
 

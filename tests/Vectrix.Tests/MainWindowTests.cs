@@ -243,6 +243,13 @@ namespace Vectrix.Tests
             Mouse("MouseMove", MouseButtons.None, 200, 200);
             Assert.Equal(d * 1.1f, cam.distanceToObject, 2);
 
+            // On the top row there is no ratio to zoom by.
+            Mouse("MouseDown", MouseButtons.Right, 100, 0);
+            Mouse("MouseMove", MouseButtons.Right, 100, 10);
+            Mouse("MouseMove", MouseButtons.Right, 100, 0);
+            Mouse("MouseUp", MouseButtons.Right, 100, 0);
+            Assert.Equal(d * 1.1f, cam.distanceToObject, 2);
+
             Select(quad);
             Ui.Get<RadioButton>(gui, "rbtnCamT").Checked = true;
             Mouse("MouseDown", MouseButtons.Left, 100, 100);
@@ -255,8 +262,16 @@ namespace Vectrix.Tests
             Ui.Get<RadioButton>(gui, "rbtnCamS").Checked = true;
             Mouse("MouseDown", MouseButtons.Right, 100, 100);
             Mouse("MouseMove", MouseButtons.Right, 100, 50);
-            Mouse("MouseUp", MouseButtons.Right, 100, 50);
+            Mouse("MouseMove", MouseButtons.Right, 100, 0);
+            Mouse("MouseUp", MouseButtons.Right, 100, 0);
             Assert.Equal(2, quad.Transform.getScaling().y, 3);
+
+            // Nor on the left or top edge.
+            Mouse("MouseDown", MouseButtons.Left, 0, 100);
+            Mouse("MouseMove", MouseButtons.Left, 10, 0);
+            Mouse("MouseUp", MouseButtons.Left, 10, 0);
+            Assert.Equal(1, quad.Transform.getScaling().x, 3);
+            Assert.Equal(1, quad.Transform.getScaling().z, 3);
         }
 
         [Fact]
