@@ -195,9 +195,9 @@ namespace Vectrix.VxLib
         /// <param name="rad">angle in radians</param>
         public void roll(float rad)
         {
-            // Rolls the up vector around the world Z axis through the look-at point. This rotates
+            // Rolls the up vector around the axis from the look-at point to the camera. This rotates
             // the stored up vector in place before the setter rebuilds the model view.
-            cameraUp = cameraUp.applyTransform(Matrixf4d.rotation(rad, Vectorf4d.BACK(), LookAt));
+            cameraUp = cameraUp.applyTransform(Matrixf4d.rotation(rad, Position - LookAt, LookAt));
         }
 
         /// <summary>

@@ -36,6 +36,14 @@ namespace Vectrix.Tests
             cam.snapToPlane(Camera.CamPreset.XZ_PLANE);
             Assert.Equal(d, cam.Position.y, 2);
             Assert.Equal(0, cam.LookAt.x);
+
+            // Roll turns about the viewing axis: looking along -X, a quarter turn lays the point
+            // above the target on the horizontal.
+            cam = new Camera(new Pointf4d(400, 0, 0), Pointf4d.ORIGO());
+            cam.roll(Mathf.HALF_PI);
+            var above = new Pointf4d(0, 100, 0).applyTransform(cam.ModelView);
+            Assert.Equal(100, above.x, 2);
+            Assert.Equal(0, above.y, 2);
         }
 
         static ListC<Vertex> List(params Vertex[] vs)
