@@ -92,6 +92,8 @@ namespace Vectrix.VxLib {
                 ret.texel = texel + factor * (target.texel - texel);
             }
 
+            ret.normal = normal + factor * (target.normal - normal);
+
             return ret;
         }
 

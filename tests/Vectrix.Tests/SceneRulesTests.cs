@@ -69,13 +69,16 @@ namespace Vectrix.Tests
             Assert.All(verts, v => Assert.True(v.z <= -1 + 1e-3f));
             Assert.All(tris, t => Assert.Contains(verts, v => v == t.v3));
 
-            var far = new Vertex(0, 0, -3000);
-            var inside = new Vertex(0, 0, -1000);
+            var far = new Vertex(0, 0, -3000) { normal = Vectorf4d.RIGHT() };
+            var inside = new Vertex(0, 0, -1000) { normal = Vectorf4d.UP() };
             verts = List(inside, far);
             var segs = new ListC<Segment> { new Segment(inside, far) };
             segs = frustum.clipSegements(ref segs, ref verts);
             Assert.Same(inside, segs.Single().v1);
             Assert.Equal(-2000, segs.Single().v2.z, 1);
+            // The cut point lies halfway, and so does its normal.
+            Assert.Equal(0.5f, segs.Single().v2.normal.x, 3);
+            Assert.Equal(0.5f, segs.Single().v2.normal.y, 3);
 
             // A triangle wholly behind the eye is dropped with its vertices.
             Vertex p = new Vertex(0, 0, 10), q = new Vertex(5, 0, 10), r = new Vertex(0, 5, 10);
