@@ -22,7 +22,8 @@ namespace Vectrix.VxLib {
         /// Creates a Texture from the specified Texture.
         /// </summary>
         public Texture(Texture texture): this(texture.TextureBitmap, texture.Label) {
-            // This runs after the chained constructor has already built the pixel buffers.
+            // The chained constructor built the pixel buffers with the default flag; setting the
+            // flag rebuilds them.
             AlphaFlag = texture.AlphaFlag;
         }
         /// <summary>
@@ -95,7 +96,10 @@ namespace Vectrix.VxLib {
         /// <value>The alpha-flag, as an uint value.</value>
         public uint AlphaFlag {
             get { return alphaFlag; }
-            set { alphaFlag = value; }
+            set { alphaFlag = value;
+                // The buffers key pixels by the flag, so they are rebuilt with the new one.
+                pxBuff = buildBuffer();
+                pxBuffSmooth = EnableSmoothing ? buildSmoothBuffer() : null; }
         }
         /// <summary>
         /// Gets or sets a value indicating whether [enables texture smoothing].
@@ -193,7 +197,7 @@ namespace Vectrix.VxLib {
             for(u = 0; u < uBound; u++)
                 for(v = 0; v < vBound; v++) {
                     alphaCount = 0;
-                    avgArr.Initialize();
+                    Array.Clear(avgArr, 0, avgArr.Length);
 
                     for(int i = 0; i < 9; i++) {
                         // i runs through the 3x3 block around (u, v): i / 3 selects the column

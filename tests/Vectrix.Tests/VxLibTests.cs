@@ -110,6 +110,20 @@ namespace Vectrix.Tests
             Assert.InRange(ARGB.getAlpha(tex.getPixelAt(0.9f, 0.5f)), 1, 254);
             Assert.Equal(tex.AlphaFlag, tex.clone().AlphaFlag);
 
+            // A new flag keys its own colour, in the texture and in its clone.
+            var keyed = new Texture(HalfAndHalf(Color.Lime, Color.Blue)) { AlphaFlag = ARGB.fromColor(Color.Lime) };
+            Assert.Equal(0, ARGB.getAlpha(keyed.getPixelAt(0.1f, 0.5f)));
+            Assert.Equal(0, ARGB.getAlpha(keyed.clone().getPixelAt(0.1f, 0.5f)));
+
+            // Smoothing averages only the neighbours inside the bitmap: the top row of a black
+            // top half stays black.
+            var topDown = new Bitmap(4, 8, PixelFormat.Format24bppRgb);
+            for (int x = 0; x < 4; x++)
+                for (int y = 0; y < 8; y++)
+                    topDown.SetPixel(x, y, y < 4 ? Color.Black : Color.White);
+            var smooth = new Texture(topDown) { EnableSmoothing = true };
+            Assert.Equal(0, ARGB.getRed(smooth.getPixelAt(0.5f, 1f)));
+
             // A strip of 37 glyphs, 10 pixels wide with one separator each; glyph k is coloured k.
             var strip = new Bitmap(37 * 11, 6, PixelFormat.Format24bppRgb);
             using (var g = Graphics.FromImage(strip))
