@@ -384,9 +384,9 @@ namespace Vectrix {
 				frmname = txtRecLbl.Text + i.ToString();
 				print("Rendering frame #" + i.ToString());
 				render();
-				mainBmp = BmpEditor.blur(mainBmp);
-				// Saves the displayed image, which includes the overlay text and logo drawn by
-				// draw.
+				draw(BmpEditor.blur(mainBmp));
+				// Saves the displayed image, the blurred frame with the overlay text and logo
+				// drawn by draw.
 				picFrame.Image.Save(System.IO.Path.Combine(savedir, frmname + ".jpg"),
 					System.Drawing.Imaging.ImageFormat.Jpeg);
 			}

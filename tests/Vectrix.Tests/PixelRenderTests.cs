@@ -159,6 +159,7 @@ namespace Vectrix.Tests
             File.Delete(file);
 
             var root = Ui.Get<Hello3dWorld>(gui, "scene").ClientRoot;
+            var before = Frame(px);
             Ui.Get<TextBox>(px, "txtRecLbl").Text = "vxtest";
             Ui.Click(px, "btnRec");
             var frames = Enumerable.Range(0, 48).Select(i => Path.Combine(Application.StartupPath, "vxtest" + i + ".jpg")).ToList();
@@ -168,8 +169,10 @@ namespace Vectrix.Tests
                 Assert.All(frames, f => Assert.True(File.Exists(f), f));
                 using (var last = new Bitmap(frames[47]))
                     Assert.Equal(new Size(640, 480), last.Size);
-                // 48 steps of PI / 24 make one whole turn.
+                // 48 steps of PI / 24 make one whole turn, and the last frame shows blurred.
                 Assert.Equal(1, new Pointf4d(1, 0, 0).applyTransform(root.Transform).x, 3);
+                int left = Enumerable.Range(150, 100).First(x => Orange(before.GetPixel(x, 150)));
+                Assert.InRange((int)Frame(px).GetPixel(left, 150).R, 1, before.GetPixel(left, 150).R - 20);
             }
             finally
             {
