@@ -22,7 +22,7 @@ namespace Vectrix.VxLib
 
         protected HelixShape(HelixShape qs)
             : base(qs)
-        { }
+        { twirls = qs.twirls; }
 
         public override Vertex getVertexAt(float x, float y)
         {

@@ -69,6 +69,7 @@ namespace Vectrix.VxLib {
 		public void stepForward(int steps){
 			ListC<Vertex> vBuff;
 			ListC<Triangle> tBuff;
+			if(!valid) return;
 
 			switch(SelectionType){
 				case SelectType.VERTEX:
@@ -94,6 +95,7 @@ namespace Vectrix.VxLib {
 			int i;
 			ListC<Vertex> vBuff;
 			ListC<Triangle> tBuff;
+			if(!valid) return;
 			switch(SelectionType){
 				case SelectType.VERTEX:
 					vBuff = TargetShape.CoreVertices;

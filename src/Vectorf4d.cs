@@ -331,10 +331,10 @@ namespace Vectrix.VxLib
         /// <summary>
         /// String representation of the conten of the current Vectorf4d object
         /// </summary>
-        /// <returns>string: Vectorf4d(x-value):(y-value):(z-value):(w-value)</returns>
+        /// <returns>string: Vectorf4d(x-value:y-value:z-value:w-value)</returns>
         public override string ToString()
         {
-            return "Vectorf4d(" + x.ToString() + ":" + y.ToString() + ":" + z.ToString() + ":" + w.ToString();
+            return "Vectorf4d(" + x.ToString() + ":" + y.ToString() + ":" + z.ToString() + ":" + w.ToString() + ")";
         }
 
         /// <summary>

@@ -41,6 +41,7 @@ namespace Vectrix.VxLib.Bitmapping
             }
 
             qbmp.unlockBits();
+            qbmp.Graphics.Dispose();
 
             return qbmp.InnerBitmap;
         }
@@ -78,8 +79,9 @@ namespace Vectrix.VxLib.Bitmapping
 
             attributes.SetColorMatrix(cmatrix);
             GraphicsUnit units = GraphicsUnit.Pixel;
-            // The source is drawn over its own clone, so the whole image is replaced by the
-            // filtered pixels.
+            // The source is copied over its own clone, alpha included, so the whole image is
+            // replaced by the filtered pixels.
+            g.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
             g.DrawImage(bmp, Rectangle.Truncate(bmp.GetBounds(ref units)), 0, 0, bmp.Width, bmp.Height, GraphicsUnit.Pixel, attributes);
 
 
@@ -113,6 +115,7 @@ namespace Vectrix.VxLib.Bitmapping
             }
 
             qbmp.unlockBits();
+            qbmp.Graphics.Dispose();
             return qbmp.InnerBitmap;
         }
 
