@@ -264,6 +264,9 @@ namespace Vectrix {
 			mainGraphics.DrawString("Color depth: 32-bit ARGB", f, sb, 5, 445);
 			mainGraphics.DrawString("Rendered: " + DateTime.Now.ToLongDateString(),
 				f, sb, 5, 460);
+			mainGraphics.Dispose();
+			f.Dispose();
+			sb.Dispose();
 
 			picFrame.Image = bmp;
 		}

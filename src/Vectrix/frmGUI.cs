@@ -2550,7 +2550,7 @@ namespace Vectrix
 			stsRend.Panels[0].Text = String.Format("Vertices / Polygons : {0} / {1} ",
 				vertexCount.ToString(), polygonCount.ToString());
 			stsRend.Panels[1].Text = "Polygons / sec : " + polPerSec.ToString();
-			stsRend.Panels[2].Text = "Time per frame (ms) : " + time.Milliseconds.ToString();
+			stsRend.Panels[2].Text = "Time per frame (ms) : " + ((long)time.TotalMilliseconds).ToString();
 			stsRend.Panels[3].Text = "Avg. framerate (fps) : " + avgFR.ToString();
 		}
 		
@@ -2918,6 +2918,8 @@ namespace Vectrix
 			else
 				lblCol.Text = "N/A";
 			
+			if (this.picTTex.Image != null)
+				this.picTTex.Image.Dispose();
 			if (this.selectedItem.attr.Contains("texture"))
 			{
 				Texture tex = (this.selectedItem.attr["texture"] as Texture);
@@ -3183,7 +3185,12 @@ namespace Vectrix
 			// Leaving mesh design re-runs switchSelectedItem on the same shape, which restores the
 			// enabled states of the item controls.
 			if (!on)
+			{
+				// The tool is off before switchSelectedItem runs, so that it leaves the tab the
+				// user chose.
+				scene.MeshDesignTool.IsActive = false;
 				switchSelectedItem(this.selectedItem);
+			}
 			else
 			{
 				// Entering mesh design always starts in vertex selection mode. If the radio button
