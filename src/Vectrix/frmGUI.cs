@@ -2868,20 +2868,20 @@ namespace Vectrix
 		/// <param name="newShape">the object to select</param>
 		private void switchSelectedItem(Shape newShape)
 		{
-			bool isWeb = !this.isValid(newShape);
+			bool isRoot = !this.isValid(newShape);
 			this.selectedItem = newShape;
 			scene.SelectedShape = this.selectedItem;
 
 			this.scene.focusItem();
-			this.tabTransformations.Enabled = !isWeb;
-			this.tabMD.Enabled = !isWeb;
-			this.btnDelete.Enabled = !isWeb;
-			this.btnCut.Enabled = !isWeb;
-			this.btnCopy.Enabled = !isWeb;
-			this.btnCopyRec.Enabled = !isWeb;
+			this.tabTransformations.Enabled = !isRoot;
+			this.tabMD.Enabled = !isRoot;
+			this.btnDelete.Enabled = !isRoot;
+			this.btnCut.Enabled = !isRoot;
+			this.btnCopy.Enabled = !isRoot;
+			this.btnCopyRec.Enabled = !isRoot;
 			// Opacity is editable only when the item has a "color" attribute, because
 			// numOpac_ValueChanged casts attr["color"] to uint.
-			this.numOpac.Enabled = !isWeb && this.selectedItem.attr.Contains("color");
+			this.numOpac.Enabled = !isRoot && this.selectedItem.attr.Contains("color");
 			this.updateItemView();
 			
 			// Changing the selection always leaves mesh design. Setting SelectedIndex to 0 raises
@@ -2973,7 +2973,7 @@ namespace Vectrix
 		
 		{
 			// shitty shitty syntax from NumericUpDown
-			Vectorf4d val = new Vectorf4d((float)(float)numSX.Value, (float)(float)numSY.Value, (float)(float)numSZ.Value);
+			Vectorf4d val = new Vectorf4d((float)numSX.Value, (float)numSY.Value, (float)numSZ.Value);
 			selectedItem.Transform.scale(val);
 		}
 		
@@ -2988,7 +2988,7 @@ namespace Vectrix
 			{
 				// The spin box holds degrees between -90 and 90, which are converted to radians
 				// here.
-				float rad = Mathf.toRadians((float)(float)numRD.Value);
+				float rad = Mathf.toRadians((float)numRD.Value);
 				Vectorf4d axis = Vectorf4d.ZERO_VECTOR();
 				// Checked axes are added together. For example, X and Y checked gives (1,1,0) as
 				// the axis passed to rotate.
@@ -3008,7 +3008,7 @@ namespace Vectrix
 		private void performTranslate()
 		{
 			Vectorf4d disp = new Vectorf4d(
-				(float)(float)numTX.Value, (float)(float)numTY.Value, (float)(float)numTZ.Value);
+				(float)numTX.Value, (float)numTY.Value, (float)numTZ.Value);
 			selectedItem.Transform.translate(disp);
 		}
 		
@@ -3041,23 +3041,23 @@ namespace Vectrix
 			switch (tabNew.SelectedIndex)
 			{
 				case 0:
-					newShape = new QuadShape((float)(float)numQuadSide.Value, resX, resY);
+					newShape = new QuadShape((float)numQuadSide.Value, resX, resY);
 					break;
 				case 1:
-					newShape = new CubeShape((float)(float)numCubeSide.Value, resX, resY);
+					newShape = new CubeShape((float)numCubeSide.Value, resX, resY);
 					break;
 				case 2:
-					newShape = new SphereShape((float)(float)numSphereRad.Value, resX, resY);
+					newShape = new SphereShape((float)numSphereRad.Value, resX, resY);
 					break;
 				case 3:
 					newShape = chkConeR.Checked ? 
-						(Shape) new RigidConeShape((float)(float)numConeRad.Value, (float)(float)numConeH.Value, resX, resY) :
-					new ConeShape((float)(float)numConeRad.Value, (float)(float)numConeH.Value, resX, resY);
+						(Shape) new RigidConeShape((float)numConeRad.Value, (float)numConeH.Value, resX, resY) :
+					new ConeShape((float)numConeRad.Value, (float)numConeH.Value, resX, resY);
 					break;
 				case 4:
 					newShape = chkCylR.Checked ? 
-						(Shape) new RigidCylinderShape((float)(float)numCylRad.Value, (float)(float)numCylH.Value, resX, resY) :
-						new CylinderShape((float)(float)numCylRad.Value, (float)(float)numCylH.Value, resX, resY);
+						(Shape) new RigidCylinderShape((float)numCylRad.Value, (float)numCylH.Value, resX, resY) :
+						new CylinderShape((float)numCylRad.Value, (float)numCylH.Value, resX, resY);
 					break;
 				// Only five shape tabs exist, so the plain Shape is created only if tabNew reports
 				// some other index.
@@ -3260,9 +3260,9 @@ namespace Vectrix
 		private void btnMdTransform_Click(object sender, System.EventArgs e)
 		{
 			scene.MeshDesignTool.translate(new Vectorf4d(
-				(float)(float)numMdX.Value, 
-				(float)(float)numMdY.Value,
-				(float)(float)numMdZ.Value));
+				(float)numMdX.Value, 
+				(float)numMdY.Value,
+				(float)numMdZ.Value));
 			
 			render();
 		}
