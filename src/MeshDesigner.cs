@@ -14,9 +14,9 @@ namespace Vectrix.VxLib {
 		private Shape targetShape;
 		private SelectType selectType = SelectType.VERTEX;
 
-		private ArrayList sI = new ArrayList();
-		private Vertex hIv = null;
-		private Triangle hIt = null;
+		private ArrayList selectedItems = new ArrayList();
+		private Vertex highlightedVertex = null;
+		private Triangle highlightedTriangle = null;
 
 		private bool render = false;
 		private bool valid;
@@ -74,19 +74,19 @@ namespace Vectrix.VxLib {
 			switch(SelectionType){
 				case SelectType.VERTEX:
 					vBuff = TargetShape.CoreVertices;
-					// The highlight wraps around forward. If hIv is not in the list, IndexOf gives
-					// -1 and the walk starts from steps-1.
-					hIv = vBuff[(vBuff.IndexOf(hIv) + steps) % vBuff.Count];
+					// The highlight wraps around forward. If highlightedVertex is not in the list,
+					// IndexOf gives -1 and the walk starts from steps-1.
+					highlightedVertex = vBuff[(vBuff.IndexOf(highlightedVertex) + steps) % vBuff.Count];
 					break;
 
 				case SelectType.FACE:
 					tBuff = TargetShape.Triangles;
-					hIt = tBuff[(tBuff.IndexOf(hIt) + steps) % tBuff.Count];
+					highlightedTriangle = tBuff[(tBuff.IndexOf(highlightedTriangle) + steps) % tBuff.Count];
 					break;
 
 				case SelectType.VERTEX_FAMILY:
 					vBuff = TargetShape.CoreVertices;
-					hIv = vBuff[(vBuff.IndexOf(hIv) + steps) % vBuff.Count];
+					highlightedVertex = vBuff[(vBuff.IndexOf(highlightedVertex) + steps) % vBuff.Count];
 					break;
 			}
 		}
@@ -99,21 +99,21 @@ namespace Vectrix.VxLib {
 			switch(SelectionType){
 				case SelectType.VERTEX:
 					vBuff = TargetShape.CoreVertices;
-					i = vBuff.IndexOf(hIv) - steps;
+					i = vBuff.IndexOf(highlightedVertex) - steps;
 					// The highlight wraps around backward, all the way round for a step of any size.
-					hIv = vBuff[(i % vBuff.Count + vBuff.Count) % vBuff.Count];
+					highlightedVertex = vBuff[(i % vBuff.Count + vBuff.Count) % vBuff.Count];
 					break;
 
 				case SelectType.FACE:
 					tBuff = TargetShape.Triangles;
-					i = tBuff.IndexOf(hIt) - steps;
-					hIt = tBuff[(i % tBuff.Count + tBuff.Count) % tBuff.Count];
+					i = tBuff.IndexOf(highlightedTriangle) - steps;
+					highlightedTriangle = tBuff[(i % tBuff.Count + tBuff.Count) % tBuff.Count];
 					break;
 
 				case SelectType.VERTEX_FAMILY:
 					vBuff = TargetShape.CoreVertices;
-					i = vBuff.IndexOf(hIv) - steps;
-					hIv = vBuff[(i % vBuff.Count + vBuff.Count) % vBuff.Count];
+					i = vBuff.IndexOf(highlightedVertex) - steps;
+					highlightedVertex = vBuff[(i % vBuff.Count + vBuff.Count) % vBuff.Count];
 					break;
 			}
 		}
@@ -121,19 +121,19 @@ namespace Vectrix.VxLib {
 		public void toggleSelection(){
 			switch(SelectionType){
 				case SelectType.VERTEX:
-					select(hIv, true);
+					select(highlightedVertex, true);
 					break;
 
 				case SelectType.FACE:
 					// In face mode, toggling only adds the three vertices and never removes them.
-					select(hIt.v1, false);
-					select(hIt.v2, false);
-					select(hIt.v3, false);
+					select(highlightedTriangle.v1, false);
+					select(highlightedTriangle.v2, false);
+					select(highlightedTriangle.v3, false);
 					break;
 
 				case SelectType.VERTEX_FAMILY:
 					foreach(Triangle t in TargetShape.Triangles){
-						if(t.has(hIv)){
+						if(t.has(highlightedVertex)){
 							select(t.v1, false);
 							select(t.v2, false);
 							select(t.v3, false);
@@ -144,7 +144,7 @@ namespace Vectrix.VxLib {
 		}
 
 		public void editColor(uint col){
-			foreach(Vertex v in sI)
+			foreach(Vertex v in selectedItems)
 				v.color = col;
 		}
 
@@ -152,15 +152,15 @@ namespace Vectrix.VxLib {
 		// mutators
 
 		private void select(object i, bool toggle){
-			if(sI.Contains(i)) {
+			if(selectedItems.Contains(i)) {
 				if (toggle)
-					sI.Remove(i);
+					selectedItems.Remove(i);
 			} else
-				sI.Add(i);
+				selectedItems.Add(i);
 		}
 
 		public void deselectAll(){
-			sI.Clear();
+			selectedItems.Clear();
 		}
 
 		public bool addPoint(){
@@ -174,7 +174,7 @@ namespace Vectrix.VxLib {
 		public void translate(Vectorf4d v){
 			Matrixf4d tm = Matrixf4d.identity().translate(v);
 
-			foreach(Vertex v1 in sI)
+			foreach(Vertex v1 in selectedItems)
 				v1.applyTransform(tm);
 			TargetShape.needUpdate = true;
 		}
@@ -183,7 +183,7 @@ namespace Vectrix.VxLib {
 			switch(SelectionType){
 				case SelectType.VERTEX:
 					if(targetShape.CoreVertices.Count > 0){
-						hIv = TargetShape.CoreVertices[0];
+						highlightedVertex = TargetShape.CoreVertices[0];
 						valid = true;
 					} else
 						valid = false;
@@ -193,7 +193,7 @@ namespace Vectrix.VxLib {
 					// The first triangle is used only if it shares at least one vertex with the
 					// target's vertex list.
 					if(targetShape.Triangles.Count > 0 && checkRefs(targetShape.Triangles[0])){
-						hIt = targetShape.Triangles[0];
+						highlightedTriangle = targetShape.Triangles[0];
 						valid = true;
 					} else
 						valid = false;
@@ -201,7 +201,7 @@ namespace Vectrix.VxLib {
 
 				case SelectType.VERTEX_FAMILY:
 					if(targetShape.CoreVertices.Count > 0){
-						hIv = TargetShape.CoreVertices[0];
+						highlightedVertex = TargetShape.CoreVertices[0];
 						valid = true;
 					} else
 						valid = false;
@@ -226,31 +226,31 @@ namespace Vectrix.VxLib {
 			Vectorf4d tsfm = Transform.getScaling();
 			this.clear();
 			this.clearChildren();
-			SimpleBox2dShape hIvShape = new SimpleBox2dShape(10f / tsfm.x, 10f / tsfm.y);
+			SimpleBox2dShape markerBox = new SimpleBox2dShape(10f / tsfm.x, 10f / tsfm.y);
 
 			CompositeShape curShape = new CompositeShape();
 			if(valid && IsActive) {
 				switch(SelectionType){
 
 					case SelectType.VERTEX:
-						curShape.append(hIvShape.clone().applyTransform(Matrixf4d.identity().translateTo(hIv)));
+						curShape.append(markerBox.clone().applyTransform(Matrixf4d.identity().translateTo(highlightedVertex)));
 						break;
 
 					case SelectType.FACE:
-						curShape.append(new SegmentShape(hIt.v1, hIt.v2));
-						curShape.append(new SegmentShape(hIt.v2, hIt.v3));
-						curShape.append(new SegmentShape(hIt.v3, hIt.v1));
+						curShape.append(new SegmentShape(highlightedTriangle.v1, highlightedTriangle.v2));
+						curShape.append(new SegmentShape(highlightedTriangle.v2, highlightedTriangle.v3));
+						curShape.append(new SegmentShape(highlightedTriangle.v3, highlightedTriangle.v1));
 						break;
 
 					case SelectType.VERTEX_FAMILY:
-						curShape.append(hIvShape.clone().applyTransform(Matrixf4d.identity().translateTo(hIv)));
+						curShape.append(markerBox.clone().applyTransform(Matrixf4d.identity().translateTo(highlightedVertex)));
 						foreach(Triangle t in TargetShape.Triangles){
-							if(t.has(hIv)){
-								if(hIv == t.v1)
+							if(t.has(highlightedVertex)){
+								if(highlightedVertex == t.v1)
 									curShape.append(new SegmentShape(t.v2, t.v3));
-								else if(hIv == t.v2)
+								else if(highlightedVertex == t.v2)
 									curShape.append(new SegmentShape(t.v1, t.v3));
-								else if(hIv == t.v3)
+								else if(highlightedVertex == t.v3)
 									curShape.append(new SegmentShape(t.v1, t.v2));
 							}
 						}
@@ -259,8 +259,8 @@ namespace Vectrix.VxLib {
 				curShape.attr["color"] = ARGB.fromColor(Color.Yellow);
 				curShape.attr["linewidth"] = 2;
 				this.addShape(curShape);
-				foreach(Vertex v in sI){
-					Shape box = hIvShape.clone();
+				foreach(Vertex v in selectedItems){
+					Shape box = markerBox.clone();
 					box.attr["color"] = ARGB.fromColor(Color.Red);
 					// Selected vertices get half-size red boxes; they are scaled before they are
 					// moved so the scale does not shift their position.
