@@ -25,7 +25,7 @@ namespace Vectrix {
 		private CheckBox chkFog;
 		private Button btnRec;
 		private TextBox txtRecLbl;
-		private Button btnCopy;
+		private Button btnTest;
 		private bool isDrawn = false;
 
 		private Container components = null;
@@ -83,7 +83,7 @@ namespace Vectrix {
 			this.chkFog = new System.Windows.Forms.CheckBox();
 			this.btnRec = new System.Windows.Forms.Button();
 			this.txtRecLbl = new System.Windows.Forms.TextBox();
-			this.btnCopy = new System.Windows.Forms.Button();
+			this.btnTest = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.picFrame)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.picLogo)).BeginInit();
 			this.SuspendLayout();
@@ -169,15 +169,15 @@ namespace Vectrix {
 			this.txtRecLbl.TabIndex = 36;
 			this.txtRecLbl.Text = "untitled";
 
-			this.btnCopy.Location = new System.Drawing.Point(104, 421);
-			this.btnCopy.Name = "btnCopy";
-			this.btnCopy.Size = new System.Drawing.Size(75, 19);
-			this.btnCopy.TabIndex = 37;
-			this.btnCopy.Text = "testing";
-			this.btnCopy.Click += new System.EventHandler(this.btnCopy_Click);
+			this.btnTest.Location = new System.Drawing.Point(104, 421);
+			this.btnTest.Name = "btnTest";
+			this.btnTest.Size = new System.Drawing.Size(75, 19);
+			this.btnTest.TabIndex = 37;
+			this.btnTest.Text = "testing";
+			this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
 
 			this.ClientSize = new System.Drawing.Size(856, 493);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] {this.btnCopy,
+			this.Controls.AddRange(new System.Windows.Forms.Control[] {this.btnTest,
 				this.txtRecLbl,
 				this.btnRec,
 				this.chkFog,
@@ -333,9 +333,8 @@ namespace Vectrix {
 			render();
 		}
 
-		private void btnCopy_Click(object sender, System.EventArgs e) {
+		private void btnTest_Click(object sender, System.EventArgs e) {
 			QuickMap qmp = new QuickMap(mainBmp);
-			Pen pn = Pens.Green;
 			uint cl = ARGB.fromColor(Color.Black), ct0 = ARGB.fromColor(Color.Red),
 				ct1 = ARGB.fromColor(Color.Green);
 
@@ -375,8 +374,6 @@ namespace Vectrix {
 			int fc = 48;
 			string savedir = Application.StartupPath;
 			string frmname;
-
-			Bitmap bmp = (Bitmap)mainBmp.Clone();
 
 			for(int i = 0; i < fc; i++) {
 				scene.ClientRoot.Transform.rotate((float)(Math.PI / 24.0),

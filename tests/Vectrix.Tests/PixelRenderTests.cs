@@ -138,7 +138,7 @@ namespace Vectrix.Tests
         public void TestingDrawsTheTestLines()
         {
             var px = Open();
-            Ui.Click(px, "btnCopy");
+            Ui.Click(px, "btnTest");
             var bmp = Frame(px);
             Assert.Equal(Color.FromArgb(255, 255, 255), bmp.GetPixel(50, 50));
             // The plain lines are solid; the anti-aliased ones fade into the white.
