@@ -37,7 +37,7 @@ namespace Vectrix.VxLib
         {
             // The cos²(beta) factor drops to zero at beta = ±π/2, pinching the poles. The Max term
             // never goes below 0.7, so petals keep a minimum radius.
-            return Mathf.Cos(beta) * Mathf.Cos(beta) * Mathf.Max((float)Math.Abs(Mathf.Sin(4 * alpha)), 0.9f - 0.2f * (float)Math.Abs(Mathf.Cos(8 * alpha)));
+            return Mathf.Cos(beta) * Mathf.Cos(beta) * Mathf.Max(Math.Abs(Mathf.Sin(4 * alpha)), 0.9f - 0.2f * Math.Abs(Mathf.Cos(8 * alpha)));
         }
 
        public override Shape clone()

@@ -68,7 +68,7 @@ namespace Vectrix.VxLib {
 			Vertex[] verts;
 			Vertex newv, v1, v2;
 			float sign1, sign2;
-			int i1, i2;
+			int i1;
 
 			foreach(Triangle t in src) {
 				vBuff.Clear();

@@ -49,7 +49,7 @@ namespace Vectrix.VxLib
 
                 ras.ForEach(ru => {
                     tex = (ru.b1 * uv1 + ru.b2 * uv2 + ru.b3 * uv3) / (ru.b1 * iw1 + ru.b2 * iw2 + ru.b3 * iw3);
-                    color = (uint)texture.getPixelAt(tex);
+                    color = texture.getPixelAt(tex);
                     zBuff.push(ru.point, color);
                 });
 
@@ -87,7 +87,7 @@ namespace Vectrix.VxLib
 
             #region centralizedLines
             int dir, i, j;
-            float y, uy, xd, zd, zi, zb, zcmp, alpha, alpha2, alpha3;
+            float y, uy, zd, zi, zb, zcmp, alpha, alpha2, alpha3;
 
             if (absX > absY)
             {

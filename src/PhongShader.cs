@@ -45,7 +45,7 @@ namespace Vectrix.VxLib
                 foreach (RasterUnit ru in ras)
                 {
                     tex = (ru.b1 * uv1 + ru.b2 * uv2 + ru.b3 * uv3) / (ru.b1 * iw1 + ru.b2 * iw2 + ru.b3 * iw3);
-                    color = (uint)texture.getPixelAt(tex);
+                    color = texture.getPixelAt(tex);
                     // The vertex normals are interpolated for each pixel. A zero result means the
                     // normals are unset, and lighting is then skipped.
                     inormal = ru.b1 * t.v1.normal + ru.b2 * t.v2.normal + ru.b3 * t.v3.normal;

@@ -183,7 +183,7 @@ namespace Vectrix.VxLib {
         //Smoother edges via averaging of the 3x3 neighbourhood
         private uint[,] buildSmoothBuffer() {
             byte alpha;
-            int startX,  startY, alphaCount, gu, gv;
+            int alphaCount, gu, gv;
             int uBound = pxBuff.GetUpperBound(0),
                 vBound = pxBuff.GetUpperBound(1);
             // pxBuff already stores keyed pixels with alpha 0, so neighbours are compared against
@@ -214,12 +214,9 @@ namespace Vectrix.VxLib {
 
                     // Each neighbour that matches the keyed colour lowers the opacity, so edges
                     // next to transparent areas fade out.
-                    startX = 9 - alphaCount;
                     // Nine opaque neighbours give 9 * 28 = 252; one keyed neighbour gives 8 * 28 =
                     // 224.
-                    startY = startX * 28; //28 = 255-edge / 9
-
-                    alpha = (byte)startY;
+                    alpha = (byte)((9 - alphaCount) * 28); //28 = 255-edge / 9
                     local[u, v] = ARGB.setAlpha(ARGB.blend(avgArr, 0,
                         alphaRef), alpha);
                 }

@@ -34,7 +34,7 @@ namespace Vectrix.VxLib {
 			if(tmr == TimerResultType.NbrSeconds)
 				return totalTime / reps;
 			else
-				return (double)reps / totalTime;
+				return reps / totalTime;
 		}
 	}
 }

@@ -251,12 +251,9 @@ namespace Vectrix.VxLib
         {
             // The px, py and pz locals hold the result so the original x, y and z are still
             // available to later terms.
-            float px = x;
-            float py = y;
-            float pz = z;
-            px = y * v.z - v.y * z;
-            py = z * v.x - v.z * x;
-            pz = x * v.y - v.x * y;
+            float px = y * v.z - v.y * z;
+            float py = z * v.x - v.z * x;
+            float pz = x * v.y - v.x * y;
 
             // NaN results become 0, but infinities are kept as they are.
             x = float.IsNaN(px) ? 0 : px;

@@ -128,7 +128,7 @@ namespace Vectrix.VxLib.Bitmapping
             {
                 // The minor coordinate moves by slope per major step. curY starts one step back
                 // because it is incremented before use.
-                slope = ady / adx * Mathf.Sign((float)(dy));
+                slope = ady / adx * Mathf.Sign(dy);
                 curY = y1 - slope;
                 // t steps by 1/adx, so it reaches 1 after adx steps. A line from x 0 to 10 gives
                 // 11 pixels with t from 0 to 1.
@@ -137,7 +137,7 @@ namespace Vectrix.VxLib.Bitmapping
                 // The loop runs until i equals the truncated end plus step. Because Signi takes
                 // the sign of the float difference, a line with the same truncated ends still
                 // draws a single pixel.
-                step = Mathf.Signi((float)(dx));
+                step = Mathf.Signi(dx);
 
                 end = (int)x2 + step;
                 for (i = (int)x1; i != end; i += step)
@@ -150,11 +150,11 @@ namespace Vectrix.VxLib.Bitmapping
             {
                 // For steep or degenerate lines ady can be 0 when adx is 0 as well. The division
                 // then gives NaN, and setPixelInside skips that pixel.
-                slope = adx / ady * Mathf.Sign((float)(dx));
+                slope = adx / ady * Mathf.Sign(dx);
                 curY = x1 - slope;
                 dist = 1f/ady;
                 t = -dist;
-                step = Mathf.Signi((float)(dy));
+                step = Mathf.Signi(dy);
                 
                 end = (int)y2 + step;
                 for (i = (int)y1; i != end; i += step)
@@ -186,9 +186,9 @@ namespace Vectrix.VxLib.Bitmapping
             int end, i;
             if (adx > ady)//major axis is x
             {
-                slope = ady / adx * Mathf.Sign((float)(dy));
+                slope = ady / adx * Mathf.Sign(dy);
                 curY = y1 - slope;
-                step = Mathf.Signi((float)(dx));
+                step = Mathf.Signi(dx);
                 end = (int)x2 + step;
                 for (i = (int)x1; i != end; i += step)
                 {
@@ -198,9 +198,9 @@ namespace Vectrix.VxLib.Bitmapping
             }
             else //major axis is y
             {
-                slope = adx / ady * Mathf.Sign((float)(dx));
+                slope = adx / ady * Mathf.Sign(dx);
                 curY = x1 - slope;
-                step = Mathf.Signi((float)(dy));
+                step = Mathf.Signi(dy);
                 end = (int)y2 + step;
                 for (i = (int)y1; i != end; i += step)
                 {
@@ -235,11 +235,11 @@ namespace Vectrix.VxLib.Bitmapping
 
             if (adx > ady)//major axis is x
             {
-                slope = ady / adx * Mathf.Sign((float)(dy));
+                slope = ady / adx * Mathf.Sign(dy);
                 curY = y1 - slope;
                 dist = 1/adx;
                 t = -dist;
-                step = Mathf.Signi((float)(dx));
+                step = Mathf.Signi(dx);
 
                 end = (int)x2 + step;
                 for (i = (int)x1; i != end; i += step)
@@ -264,11 +264,11 @@ namespace Vectrix.VxLib.Bitmapping
             }
             else //major axis is y
             {
-                slope = adx / ady * Mathf.Sign((float)(dx));
+                slope = adx / ady * Mathf.Sign(dx);
                 curY = x1 - slope;
                 dist = 1/ady;
                 t = -dist;
-                step = Mathf.Signi((float)(dy));
+                step = Mathf.Signi(dy);
 
                 end = (int)y2 + step;
                 for (i = (int)y1; i != end; i += step)

@@ -184,8 +184,6 @@ namespace Vectrix.VxLib.Light {
         }
 
         uint ILight.illuminate(uint col, Vectorf4d normal, Pointf4d point) {
-            var wind = winding(normal, point);
-            var dec = decay(point);
             return ARGB.blend(col, lightCol, Intensity * winding(normal, point) * decay(point));
         }
 
