@@ -19,13 +19,13 @@ namespace Vectrix.VxLib
             // face. Each later applyTransform call is taken to act on that same instance, so the
             // quarter turns about UP stack up into the right, back and left faces.
             append(base_.applyTransform(Matrixf4d.identity().translate(new Vectorf4d(0,0,side/2f)))); //front face
-            append(base_.applyTransform(Matrixf4d.identity().rotate((float)Math.PI / 2, Vectorf4d.UP()))); //right face
-            append(base_.applyTransform(Matrixf4d.identity().rotate((float)Math.PI / 2, Vectorf4d.UP()))); //back face
-            append(base_.applyTransform(Matrixf4d.identity().rotate((float)Math.PI / 2, Vectorf4d.UP()))); //left face
+            append(base_.applyTransform(Matrixf4d.identity().rotate(Mathf.HALF_PI, Vectorf4d.UP()))); //right face
+            append(base_.applyTransform(Matrixf4d.identity().rotate(Mathf.HALF_PI, Vectorf4d.UP()))); //back face
+            append(base_.applyTransform(Matrixf4d.identity().rotate(Mathf.HALF_PI, Vectorf4d.UP()))); //left face
             // The turns about BACK begin from the left-face orientation: a quarter turn gives the
             // top and a further half turn gives the bottom.
-            append(base_.applyTransform(Matrixf4d.identity().rotate((float)Math.PI / 2, Vectorf4d.BACK()))); //top face
-            append(base_.applyTransform(Matrixf4d.identity().rotate((float)Math.PI, Vectorf4d.BACK()))); //bottom face
+            append(base_.applyTransform(Matrixf4d.identity().rotate(Mathf.HALF_PI, Vectorf4d.BACK()))); //top face
+            append(base_.applyTransform(Matrixf4d.identity().rotate(Mathf.PI, Vectorf4d.BACK()))); //bottom face
             attrNoInherit["label"] = "Cube";
             
         }

@@ -24,8 +24,8 @@ namespace Vectrix.VxLib
 
         public override Vertex getVertexAt(float x, float y)
         {
-            float alpha = 2 * x * (float)Math.PI;
-            float beta = 2 * y * (float)Math.PI;
+            float alpha = 2 * x * Mathf.PI;
+            float beta = 2 * y * Mathf.PI;
 
             float r = R(alpha, beta);
             return new Vertex(r * Mathf.Cos(alpha) * Mathf.Cos(beta),

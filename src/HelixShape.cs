@@ -16,7 +16,7 @@ namespace Vectrix.VxLib
             mesh = tesselate(this, xRes, yRes);
             triangulate();
             applyTransform(Matrixf4d.scaling(new Vectorf4d(radius/3, radius/3, radius/3))
-                                            .rotate((float)Math.PI / 2, Vectorf4d.LEFT()));
+                                            .rotate(Mathf.HALF_PI, Vectorf4d.LEFT()));
             attrNoInherit["label"] = "Helix";
         }
 
@@ -27,10 +27,10 @@ namespace Vectrix.VxLib
         public override Vertex getVertexAt(float x, float y)
         {
 
-            float alpha = 2 * twirls * (float)Math.PI * x;
+            float alpha = 2 * twirls * Mathf.PI * x;
             // The tube angle turns twice for each turn of alpha, so the cross-section loops
             // 2*twirls times as x goes from 0 to 1.
-            float beta = 2 * twirls * 2 * (float)Math.PI * y;
+            float beta = 2 * twirls * 2 * Mathf.PI * y;
 
 
             return new Vertex((2 + Mathf.Cos(beta)) * Mathf.Cos(alpha)

@@ -28,7 +28,7 @@ namespace Vectrix.VxLib
                 // The translation by -t along x and y centres the grid, and the quarter turn lays
                 // it in the horizontal plane.
                 grid.applyTransform(Matrixf4d.identity().translate(t * (Vectorf4d.DOWN() + Vectorf4d.LEFT()))
-                                                        .rotate((float)Math.PI / 2, Vectorf4d.LEFT()));
+                                                        .rotate(Mathf.HALF_PI, Vectorf4d.LEFT()));
                 addShape(grid);
             }
 
@@ -60,8 +60,8 @@ namespace Vectrix.VxLib
                 // Only the y arrow is translated to the axis tip. The x and z arrows are rotated
                 // copies.
                 yaxis.append(arrow.applyTransform(Matrixf4d.identity().translate(new Vectorf4d(0, axis.y, 0))));
-                xaxis.append(arrow.applyTransform(Matrixf4d.identity().rotate((float)Math.PI / 2, Vectorf4d.FORWARD())));
-                zaxis.append(arrow.applyTransform(Matrixf4d.identity().rotate((float)Math.PI / 2, Vectorf4d.DOWN())));
+                xaxis.append(arrow.applyTransform(Matrixf4d.identity().rotate(Mathf.HALF_PI, Vectorf4d.FORWARD())));
+                zaxis.append(arrow.applyTransform(Matrixf4d.identity().rotate(Mathf.HALF_PI, Vectorf4d.DOWN())));
 
             }
             addShape(yaxis);

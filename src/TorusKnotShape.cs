@@ -31,17 +31,17 @@ namespace Vectrix.VxLib
 
             // i covers 0..12π, so i/3 makes two full turns and i/2 makes six half-turns, which
             // closes the curve.
-            float i = x * 12 * (float)Math.PI;
-            float j = y * 2 * (float)Math.PI;
+            float i = x * 12 * Mathf.PI;
+            float j = y * 2 * Mathf.PI;
 
             // dx, dy and dz are fields and are overwritten on each call, so they hold only the
             // most recent vertex.
             dx = 1.5f * (r2 + r1 * Mathf.Cos(i / 2)) * Mathf.Cos(i / 3);
             dy = 1.5f * (r2 + r1 * Mathf.Cos(i / 2)) * Mathf.Sin(i / 3);
             dz = 1.5f * r1 * Mathf.Sin(i / 2);
-            dx += r1 * Mathf.Cos(i / 3) * Mathf.Cos(j - (float)Math.PI);
-            dy += r1 * Mathf.Sin(i / 3) * Mathf.Cos(j - (float)Math.PI);
-            dz += r1 * Mathf.Sin(j - (float)Math.PI);
+            dx += r1 * Mathf.Cos(i / 3) * Mathf.Cos(j - Mathf.PI);
+            dy += r1 * Mathf.Sin(i / 3) * Mathf.Cos(j - Mathf.PI);
+            dz += r1 * Mathf.Sin(j - Mathf.PI);
 
             return new Vertex(dx, dy, dz);
         }

@@ -24,8 +24,8 @@ namespace Vectrix.VxLib
 
         public override Vertex getVertexAt(float x, float y)
         {
-            float alpha = 2 * x * (float)Math.PI;
-            float beta = 2 * y * (float)Math.PI;
+            float alpha = 2 * x * Mathf.PI;
+            float beta = 2 * y * Mathf.PI;
             return new Vertex((2 + Mathf.Cos(beta)) * Mathf.Cos(alpha)
                              ,(2 + Mathf.Cos(beta)) * Mathf.Sin(alpha)
                              ,Mathf.Sin(beta));

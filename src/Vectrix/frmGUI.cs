@@ -2610,7 +2610,7 @@ namespace Vectrix
 		{
 			// A PI/32 step on a 30 ms timer needs 64 ticks for a full turn, which is about 1.9 s
 			// if every tick keeps pace.
-			this.scene.camera.yaw((float)Math.PI/32);
+			this.scene.camera.yaw(Mathf.PI/32);
 			scene.focusItem();
 			this.render();
 		}
@@ -2688,7 +2688,7 @@ namespace Vectrix
 		/// <param name="e">the arguments of the event</param>
 		private void btnRP_Click(object sender, System.EventArgs e)
 		{
-			scene.camera.roll((float)Math.PI/16);
+			scene.camera.roll(Mathf.PI/16);
 			render();
 		}
 		
@@ -2699,7 +2699,7 @@ namespace Vectrix
 		/// <param name="e">the arguments of the event</param>
 		private void btnRM_Click(object sender, System.EventArgs e)
 		{
-			scene.camera.roll((float)-Math.PI/16);
+			scene.camera.roll(-Mathf.PI/16);
 			render();
 		}
 		
@@ -2710,7 +2710,7 @@ namespace Vectrix
 		/// <param name="e">the arguments of the event</param>
 		private void btnPP_Click(object sender, System.EventArgs e)
 		{
-			scene.camera.pitch((float)Math.PI/16);
+			scene.camera.pitch(Mathf.PI/16);
 			render();
 		}
 		
@@ -2721,7 +2721,7 @@ namespace Vectrix
 		/// <param name="e">the arguments of the event</param>
 		private void btnPM_Click(object sender, System.EventArgs e)
 		{
-			scene.camera.pitch(-(float)Math.PI/16);
+			scene.camera.pitch(-Mathf.PI/16);
 			render();
 		}
 		
@@ -2732,7 +2732,7 @@ namespace Vectrix
 		/// <param name="e">the arguments of the event</param>
 		private void btnYP_Click(object sender, System.EventArgs e)
 		{
-			scene.camera.yaw((float)Math.PI/16);
+			scene.camera.yaw(Mathf.PI/16);
 			render();
 		}
 		
@@ -2743,7 +2743,7 @@ namespace Vectrix
 		/// <param name="e">the arguments of the event</param>
 		private void btnYM_Click(object sender, System.EventArgs e)
 		{
-			scene.camera.yaw(-(float)Math.PI/16);
+			scene.camera.yaw(-Mathf.PI/16);
 			render();
 		}
 		
